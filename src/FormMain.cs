@@ -250,6 +250,7 @@ namespace dummyReader
             {
                 m_errMsg = "Error connecting to the database: " + ee.Message;
                 ErrorLog.Log(ErrorLogType.Error, m_errMsg);
+                return false;
             }
 
             return true;
