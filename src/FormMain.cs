@@ -648,7 +648,7 @@ namespace dummyReader
                                     {
                                         if (loterie.Attribute("lang") != null && (string)loterie.Attribute("lang") == "fr")
                                         {
-                                            disclaimer = (string)doc.Element("xml").Element("ResultatsDesLoteries").Element("Loterie").Element("TexteReferenceLotSupp");
+                                            disclaimer = (string)loterie;
                                             break;
                                         }
                                     }
@@ -660,7 +660,7 @@ namespace dummyReader
                                     {
                                         if (loterie.Attribute("lang") != null && (string)loterie.Attribute("lang") == "fr")
                                         {
-                                            bonusDisclaimer = (string)doc.Element("xml").Element("ResultatsDesLoteries").Element("Loterie").Element("TexteReferenceBoni");
+                                            bonusDisclaimer = (string)loterie;
                                             break;
                                         }
                                     }
