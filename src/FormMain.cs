@@ -29,8 +29,8 @@ namespace dummyReader
         const string MONTHS_FILE = "months.txt";
         const string ZODIAC_FILE = "zodiacs.txt";
 
-        const string URL_649_NEXT_DRAW = "https://gba.ralrolix.example/generateurbannieres/generer?style=loteries&type=xml&format=avis&noproduit=212&langue=fr";
-        const string URL_LOTTOMAX_NEXT_DRAW = "https://gba.ralrolix.example/generateurbannieres/generer?style=loteries&type=xml&format=avis&noproduit=223&langue=fr";
+        const string URL_649_NEXT_DRAW = "/generateurbannieres/generer?style=loteries&type=xml&format=avis&noproduit=212&langue=fr";
+        const string URL_LOTTOMAX_NEXT_DRAW = "/generateurbannieres/generer?style=loteries&type=xml&format=avis&noproduit=223&langue=fr";
 
         string LaQuotidienne2 = String.Empty;
         string LaQuotidienne3 = String.Empty;
@@ -1261,7 +1261,7 @@ namespace dummyReader
 
             try
             {
-                XDocument doc = XDocument.Load(URL_LOTTOMAX_NEXT_DRAW);
+                XDocument doc = XDocument.Load(Globals.nextDrawHost + URL_LOTTOMAX_NEXT_DRAW);
 
                 foreach (var data in doc.Descendants("Tirage"))
                 {
@@ -1319,7 +1319,7 @@ namespace dummyReader
 
             try
             {
-                XDocument doc = XDocument.Load(URL_649_NEXT_DRAW);
+                XDocument doc = XDocument.Load(Globals.nextDrawHost + URL_649_NEXT_DRAW);
 
                 foreach (var data in doc.Descendants("Tirage"))
                 {
