@@ -17,6 +17,6 @@ for name in ("nextDrawHost", "updateURL"):
 tree.write(path, encoding="utf-8", xml_declaration=True)
 PY
 cd "$here/src/bin/Debug/net48" || exit 1
-export MONO_IOMAP=all PATH="$here/stubs/bin:$PATH"
+export MONO_IOMAP=all PATH="$here/stubs/shell:$PATH"
 if [ -n "${DISPLAY:-}" ]; then exec mono dummyReader.exe; fi
 exec xvfb-run -a -s "-screen 0 1024x768x24" mono dummyReader.exe
