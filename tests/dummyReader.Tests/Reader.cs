@@ -65,9 +65,31 @@ namespace dummyReader.Tests
             Globals.MySQLUserid = "reader"; Globals.MySQLPassword = "reader"; Globals.MySQLPort = "3306";
             Globals.FtpUrl = "127.0.0.1"; Globals.FtpUserid = "reader"; Globals.FtpPassword = "reader"; Globals.FtpDir = "resultats";
             Globals.flowURL = string.Empty;
-            Globals.nextDrawHost = Web; Globals.updateURL = Web + "/updates.xml";
+            Globals.nextDrawHost = Web; Globals.updateURL = Web + "/updates-test.xml";
             Globals.clockInterval = 5; Globals.enabled = true; Globals.expire = DateTime.Today.AddHours(2.5);
             Globals.WritePreferences();
+        }
+
+        /// <summary>As in a new process: every setting back to its default, the data folder kept.</summary>
+        public static void ForgetSettings()
+        {
+            Globals.MySQLServer = Globals.DatabaseName = Globals.MySQLUserid = Globals.MySQLPassword = string.Empty;
+            Globals.FtpUrl = Globals.FtpUserid = Globals.FtpPassword = Globals.FtpDir = Globals.flowURL = string.Empty;
+            Globals.clockInterval = 5; Globals.enabled = true; Globals.expire = DateTime.Today;
+        }
+
+        /// <summary>Empties the FTP folder and its archive, then puts these result files in it.</summary>
+        public static void PutFiles(params string[] nameAndXml)
+        {
+            if (Directory.Exists(FtpFolder)) Directory.Delete(FtpFolder, true);
+            Directory.CreateDirectory(FtpFolder);
+            for (int i = 0; i < nameAndXml.Length; i += 2)
+                File.WriteAllText(Path.Combine(FtpFolder, nameAndXml[i]), nameAndXml[i + 1]);
+        }
+
+        public static void WriteWeb(string name, string xml)
+        {
+            File.WriteAllText(Path.Combine(WebFolder, name), xml);
         }
 
         public static Reader Open()

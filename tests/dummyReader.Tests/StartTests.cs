@@ -12,7 +12,7 @@ namespace dummyReader.Tests
         public void StartChecksDatabaseFtpAndUpdates()
         {
             Reader.SaveGoodSettings();
-            File.WriteAllText(Path.Combine(Reader.WebFolder, "updates.xml"), string.Format(
+            Reader.WriteWeb("updates-test.xml", string.Format(
                 "<products><product name=\"{0}\" version=\"{1}\" installer=\"{2}/setup.exe\" /></products>",
                 Reader.Product, Reader.Version, Reader.Web));
 
