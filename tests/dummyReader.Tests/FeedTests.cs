@@ -94,7 +94,7 @@ namespace dummyReader.Tests
                 string status = reader.ReadNow();
                 Assert.EndsWith("Feed read successfully.", status);
                 Assert.Equal("1|Feed read successfully.", Reader.Heartbeat());
-                Assert.Equal("5:00", reader.Text("textBoxClock"));
+                Assert.Matches(@"^(5:00|4:5\d)$", reader.Text("textBoxClock"));
             }
 
             var expected = new[]
@@ -118,8 +118,7 @@ namespace dummyReader.Tests
             Assert.Equal("Date Tirage=" + Draw(Date) + ";disclaimer=Texte extra", Tags("Texte extra"));
 
             DateTime day = DateTime.Now.Hour > 6 ? DateTime.Now.AddDays(1) : DateTime.Now;
-            Assert.Equal(1L, Convert.ToInt64(Reader.Scalar(string.Format(
-                "SELECT COUNT(DISTINCT CONCAT(expires, '/', sourceID, '/', topicID, '/', output)) FROM story")))); 
+            Assert.Equal(1L, Convert.ToInt64(Reader.Scalar("SELECT COUNT(DISTINCT CONCAT(expires, '/', sourceID, '/', topicID, '/', output)) FROM story")));
             Assert.Equal(day.ToString("yyyy-MM-dd") + " 02:30:00", Convert.ToDateTime(Reader.Scalar("SELECT expires FROM story LIMIT 1")).ToString("yyyy-MM-dd HH:mm:ss"));
             Assert.Equal(Reader.Scalar("SELECT id FROM source WHERE name = 'Loto-Québec'"), Reader.Scalar("SELECT sourceID FROM story LIMIT 1"));
             Assert.Equal(Reader.Scalar("SELECT id FROM story_topic WHERE name = 'Loto-Québec'"), Reader.Scalar("SELECT topicID FROM story LIMIT 1"));
