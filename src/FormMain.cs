@@ -11,6 +11,7 @@ using System.Xml.XPath;
 using System.Net;
 using System.IO;
 using System.Diagnostics;
+using System.Globalization;
 
 using System.Net.FtpClient;
 
@@ -322,7 +323,7 @@ namespace dummyReader
 
             // A heartbeat is sent only when the database is up, since the agent status is
             // configured only after a good database connection. When both links are up, the
-            // countdown restarts from the full interval.
+            // countdown restarts from the full interval, and runs unless the datafeed is paused.
             if (m_dbOK)
             {
                 if (m_ftpOK)
@@ -340,7 +341,7 @@ namespace dummyReader
                 m_agentStatus.HeartBeat(true, "Datafeed Active", Globals.clockInterval);
 
                 clockSeconds = Globals.clockInterval * 60;
-                timerDatafeed.Start();
+                timerDatafeed.Enabled = Globals.enabled;
             }
 
             pictureBoxFTPStatus.Image = ok ? imageListStatus.Images[0] : imageListStatus.Images[1];
@@ -390,7 +391,7 @@ namespace dummyReader
                     m_agentStatus.HeartBeat(true, "Datafeed Active", Globals.clockInterval);
 
                     clockSeconds = Globals.clockInterval * 60;
-                    timerDatafeed.Start();
+                    timerDatafeed.Enabled = Globals.enabled;
                 }
             }
             else
@@ -505,14 +506,14 @@ namespace dummyReader
             textBoxStatus.Text = String.Format("{0}  {1}", DateTime.Now.ToLongTimeString(), m_errMsg);
             ErrorLog.Log(m_errMsg);
 
-            // The countdown restarts only while both status flags are still true. Otherwise it
-            // stays stopped until a toggle starts it again.
+            // The countdown restarts only while both status flags are still true and the datafeed
+            // is not paused. Otherwise it stays stopped until a toggle starts it again.
             if (m_dbOK && m_ftpOK)
             {
                 clockSeconds = Globals.clockInterval * 60;
-                timerDatafeed.Start();
+                timerDatafeed.Enabled = Globals.enabled;
 
-                buttonReadNow.Enabled = true;
+                buttonReadNow.Enabled = Globals.enabled;
             }
         }
 
@@ -639,6 +640,7 @@ namespace dummyReader
                                 }
 
                                 string result = string.Empty;
+                                bool jackpotFetched = false;
 
                                 // The disclaimer stays empty unless some descendant with this name
                                 // has lang="fr".
@@ -730,11 +732,12 @@ namespace dummyReader
 
                                                 //Get Tomorrow's Prize Pool
                                                 r = new Result();
-                                                // The jackpot is fetched once per Resultat element,
-                                                // so each one adds its own jackpot story. An empty
-                                                // result, from a failed fetch or a missing
-                                                // ProchainGrosLot, adds nothing.
-                                                r.result = Get649NextDraw(out r.date);
+                                                // The jackpot is fetched once per file, with the
+                                                // first Resultat element. An empty result, from a
+                                                // failed fetch or a missing ProchainGrosLot, adds
+                                                // nothing.
+                                                r.result = jackpotFetched ? string.Empty : Get649NextDraw(out r.date);
+                                                jackpotFetched = true;
                                                 if (r.result.Length > 0)
                                                 {
                                                     r.description = "Prochain gros lot";
@@ -1288,10 +1291,18 @@ namespace dummyReader
 
                 foreach (var data in doc.Descendants("ProchainGrosLot"))
                 {
-                    // Runs of six zeros are removed: "20000000" gives "20", while "12500000" is
-                    // kept whole.
+                    // A number is written in millions: "20000000" gives "20" and "12500000" gives
+                    // "12,5". Other text only loses its runs of six zeros.
                     string value = data.Value; //20000000 -> 20
-                    value = value.Replace("000000", string.Empty);
+                    decimal amount;
+                    if (decimal.TryParse(value, NumberStyles.Number, CultureInfo.InvariantCulture, out amount))
+                    {
+                        value = (amount / 1000000).ToString("0.##", CultureInfo.GetCultureInfo("fr-CA"));
+                    }
+                    else
+                    {
+                        value = value.Replace("000000", string.Empty);
+                    }
 
                     // A missing Approximatif attribute formats as empty text, for example "20
                     // MILLION$  +   MAXMILLIONS APPROX.".
@@ -1344,7 +1355,15 @@ namespace dummyReader
                 foreach (var data in doc.Descendants("ProchainGrosLot"))
                 {
                     string value = data.Value; //20000000 -> 20
-                    value = value.Replace("000000", string.Empty);
+                    decimal amount;
+                    if (decimal.TryParse(value, NumberStyles.Number, CultureInfo.InvariantCulture, out amount))
+                    {
+                        value = (amount / 1000000).ToString("0.##", CultureInfo.GetCultureInfo("fr-CA"));
+                    }
+                    else
+                    {
+                        value = value.Replace("000000", string.Empty);
+                    }
 
                     prize = string.Format("{0} MILLION$  +  {1} MILLION GARANTI APPROX.", value, (string)data.Attribute("Approximatif"));
 
@@ -1694,7 +1713,8 @@ namespace dummyReader
             }
 
             // Both the countdown timer and Read Now follow the database flag and the enabled flag.
-            timerDatafeed.Enabled = buttonReadNow.Enabled = m_dbOK && Globals.enabled; ;
+            // While a read runs they stay off; its completed handler starts them again.
+            timerDatafeed.Enabled = buttonReadNow.Enabled = m_dbOK && Globals.enabled && !bgWorkerDatafeed.IsBusy; ;
         }
 
         private void buttonURL_Click(object sender, EventArgs e)

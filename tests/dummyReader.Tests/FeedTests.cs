@@ -58,7 +58,7 @@ namespace dummyReader.Tests
         static void WriteNextDraws()
         {
             Reader.WriteWeb("nextdraw-212.xml", "<xml><Tirage DateProchainTirage=\"2026-12-19\" /><ProchainGrosLot Approximatif=\"5\">20000000</ProchainGrosLot></xml>");
-            Reader.WriteWeb("nextdraw-223.xml", "<xml><Tirage DateProchainTirage=\"2026-12-18\" /><ProchainGrosLot Approximatif=\"10\">50000000</ProchainGrosLot></xml>");
+            Reader.WriteWeb("nextdraw-223.xml", "<xml><Tirage DateProchainTirage=\"2026-12-18\" /><ProchainGrosLot Approximatif=\"10\">12500000</ProchainGrosLot></xml>");
         }
 
         [Fact]
@@ -101,7 +101,7 @@ namespace dummyReader.Tests
             {
                 "Lotto 6/49|01  -  05  -  12  -  23  -  34  -  45  (07)|10", "Lotto 6/49|20 MILLION$  +  5 MILLION GARANTI APPROX.|10",
                 "disclaimer|Texte extra|10", "disclaimer|Texte boni|10",
-                "Lotto MAX|03  -  11  -  19  -  25  -  33  -  41  -  47  (12)|0", "Lotto MAX|50 MILLION$  +  10 MAXMILLIONS APPROX.|0",
+                "Lotto MAX|03  -  11  -  19  -  25  -  33  -  41  -  47  (12)|0", "Lotto MAX|12,5 MILLION$  +  10 MAXMILLIONS APPROX.|0",
                 "Québec MAX|02  -  04  -  06  -  08  -  10  -  12  -  14|8",
                 "disclaimer|Consultez les résultats du tirage des sélections additionnelles à ralrolix.example, avec l'application mobile ou chez votre détaillant.|8",
                 "Québec 49|09  -  18  -  27  -  36  -  45  -  49|9", "Triplex|1  -  2  -  3  (4)|0", "Sprinto|5  -  6  -  7|0",

@@ -100,6 +100,12 @@ namespace dummyReader.Tests
                 Assert.Equal(1L, Convert.ToInt64(Reader.Scalar("SELECT COUNT(*) FROM source WHERE name = 'Loto-Québec'")));
                 Assert.Equal("1|Datafeed Active", Reader.Heartbeat());
                 Assert.Equal(Green, reader.Light("pictureBoxDBStatus").ToArgb());
+
+                reader.ShowTab("tabPageRun");
+                reader.On(() => reader.Get<Button>("buttonPlayPause").PerformClick());
+                reader.ShowTab("tabPageSetup");
+                Assert.Equal("Successful connection to database.", reader.ClickForMessage("buttonTestDBConnect"));
+                Assert.False(reader.On(() => reader.Get<Timer>("timerDatafeed").Enabled));
             }
         }
 
@@ -147,9 +153,11 @@ namespace dummyReader.Tests
             Reader.SaveGoodSettings();
             using (Reader reader = Reader.Open())
             {
+                reader.On(() => reader.Get<Button>("buttonPlayPause").PerformClick());
                 reader.ShowTab("tabPageSetup");
                 Assert.Equal("Successful connection to ftp or Directory", reader.ClickForMessage("buttonTestFTPConnect"));
                 Assert.Equal(Green, reader.Light("pictureBoxFTPStatus").ToArgb());
+                Assert.False(reader.On(() => reader.Get<Timer>("timerDatafeed").Enabled));
 
                 reader.Type("textBoxFtpDir", "no-such-folder");
                 Assert.Equal("Could not connect to ftp or Directory is incorrect - see logs", reader.ClickForMessage("buttonTestFTPConnect"));
@@ -239,6 +247,25 @@ namespace dummyReader.Tests
                 Assert.Equal("1|Datafeed Active", Reader.Heartbeat());
                 Assert.Equal(new[] { true, true }, state());
                 Assert.Equal(3, reader.On(() => reader.Get<Button>("buttonPlayPause").ImageIndex));
+
+                // Paused during a read: nothing starts again when the read ends.
+                Reader.PutFiles();
+                Func<bool> busy = () => reader.Get<System.ComponentModel.BackgroundWorker>("bgWorkerDatafeed").IsBusy;
+                reader.On(() => { reader.Get<Button>("buttonReadNow").PerformClick(); reader.Get<Button>("buttonPlayPause").PerformClick(); });
+                reader.WaitUntil(() => !busy());
+                Assert.Equal(new[] { false, false }, state());
+
+                // Resumed during a read: Read Now and the countdown wait for the read to end.
+                reader.On(() => reader.Get<Button>("buttonPlayPause").PerformClick());
+                Assert.Equal(new[] { false, false }, reader.On(() =>
+                {
+                    reader.Get<Button>("buttonReadNow").PerformClick();
+                    reader.Get<Button>("buttonPlayPause").PerformClick();
+                    reader.Get<Button>("buttonPlayPause").PerformClick();
+                    return new[] { reader.Get<Timer>("timerDatafeed").Enabled, reader.Get<Button>("buttonReadNow").Enabled };
+                }));
+                reader.WaitUntil(() => !busy());
+                Assert.Equal(new[] { true, true }, state());
             }
             Assert.Equal("0|Application Closed", Reader.Heartbeat());
         }
