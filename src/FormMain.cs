@@ -346,7 +346,7 @@ namespace dummyReader
 
             pictureBoxFTPStatus.Image = ok ? imageListStatus.Images[0] : imageListStatus.Images[1];
 
-            buttonReadNow.Enabled = m_dbOK && m_ftpOK;
+            buttonReadNow.Enabled = m_dbOK && m_ftpOK && !bgWorkerDatafeed.IsBusy;
         }
 
         void ToggleDBStatus(bool ok)
@@ -404,7 +404,7 @@ namespace dummyReader
                 timerDatafeed.Stop();
             }
 
-            buttonReadNow.Enabled = m_dbOK && m_ftpOK && Globals.enabled;
+            buttonReadNow.Enabled = m_dbOK && m_ftpOK && Globals.enabled && !bgWorkerDatafeed.IsBusy;
 
         }
 
