@@ -1257,6 +1257,19 @@ namespace dummyReader
             }
         }
 
+        // A jackpot number is written in millions: "20000000" gives "20" and "12500000" gives
+        // "12,5". Other text only loses its runs of six zeros.
+        static string Millions(string value)
+        {
+            decimal amount;
+            if (decimal.TryParse(value, NumberStyles.Number, CultureInfo.InvariantCulture, out amount))
+            {
+                return (amount / 1000000).ToString("0.##", CultureInfo.GetCultureInfo("fr-CA"));
+            }
+
+            return value.Replace("000000", string.Empty);
+        }
+
         string GetLottoMaxNextDraw(out string date)
         {
             date = string.Empty;
@@ -1291,18 +1304,7 @@ namespace dummyReader
 
                 foreach (var data in doc.Descendants("ProchainGrosLot"))
                 {
-                    // A number is written in millions: "20000000" gives "20" and "12500000" gives
-                    // "12,5". Other text only loses its runs of six zeros.
-                    string value = data.Value; //20000000 -> 20
-                    decimal amount;
-                    if (decimal.TryParse(value, NumberStyles.Number, CultureInfo.InvariantCulture, out amount))
-                    {
-                        value = (amount / 1000000).ToString("0.##", CultureInfo.GetCultureInfo("fr-CA"));
-                    }
-                    else
-                    {
-                        value = value.Replace("000000", string.Empty);
-                    }
+                    string value = Millions(data.Value); //20000000 -> 20
 
                     // A missing Approximatif attribute formats as empty text, for example "20
                     // MILLION$  +   MAXMILLIONS APPROX.".
@@ -1354,16 +1356,7 @@ namespace dummyReader
 
                 foreach (var data in doc.Descendants("ProchainGrosLot"))
                 {
-                    string value = data.Value; //20000000 -> 20
-                    decimal amount;
-                    if (decimal.TryParse(value, NumberStyles.Number, CultureInfo.InvariantCulture, out amount))
-                    {
-                        value = (amount / 1000000).ToString("0.##", CultureInfo.GetCultureInfo("fr-CA"));
-                    }
-                    else
-                    {
-                        value = value.Replace("000000", string.Empty);
-                    }
+                    string value = Millions(data.Value); //20000000 -> 20
 
                     prize = string.Format("{0} MILLION$  +  {1} MILLION GARANTI APPROX.", value, (string)data.Attribute("Approximatif"));
 
