@@ -610,10 +610,10 @@ namespace dummyReader
                                     dateTirage = tirage.ToString("yyyy'-'MM'-'dd'T'HH':'mm':'ss'.'fffK");
                                 }
 
-                                int indicator = 0;
+                                int mediaID = 0;
                                 // Every Quotidienne variant shares one media name. Colons and
                                 // slashes are removed before the lookup, so "A:B/C" looks up
-                                // "ABC". An indicator of 0 means no icon, and no story_media row
+                                // "ABC". A mediaID of 0 means no icon, and no story_media row
                                 // is written.
                                 string iconKey = headerText;
 
@@ -635,7 +635,7 @@ namespace dummyReader
                                     if (reader.HasRows)
                                     {
                                         reader.Read();
-                                        indicator = reader.GetInt32(0);
+                                        mediaID = reader.GetInt32(0);
                                     }
                                 }
 
@@ -646,11 +646,11 @@ namespace dummyReader
                                 // has lang="fr".
                                 if (doc.Element("xml").Element("ResultatsDesLoteries").Element("Loterie").Element("TexteReferenceLotSupp") != null)
                                 {
-                                    foreach (XElement loterie in doc.Element("xml").Element("ResultatsDesLoteries").Element("Loterie").Descendants("TexteReferenceLotSupp"))
+                                    foreach (XElement reference in doc.Element("xml").Element("ResultatsDesLoteries").Element("Loterie").Descendants("TexteReferenceLotSupp"))
                                     {
-                                        if (loterie.Attribute("lang") != null && (string)loterie.Attribute("lang") == "fr")
+                                        if (reference.Attribute("lang") != null && (string)reference.Attribute("lang") == "fr")
                                         {
-                                            disclaimer = (string)loterie;
+                                            disclaimer = (string)reference;
                                             break;
                                         }
                                     }
@@ -658,11 +658,11 @@ namespace dummyReader
 
                                 if (doc.Element("xml").Element("ResultatsDesLoteries").Element("Loterie").Element("TexteReferenceBoni") != null)
                                 {
-                                    foreach (XElement loterie in doc.Element("xml").Element("ResultatsDesLoteries").Element("Loterie").Descendants("TexteReferenceBoni"))
+                                    foreach (XElement reference in doc.Element("xml").Element("ResultatsDesLoteries").Element("Loterie").Descendants("TexteReferenceBoni"))
                                     {
-                                        if (loterie.Attribute("lang") != null && (string)loterie.Attribute("lang") == "fr")
+                                        if (reference.Attribute("lang") != null && (string)reference.Attribute("lang") == "fr")
                                         {
-                                            bonusDisclaimer = (string)loterie;
+                                            bonusDisclaimer = (string)reference;
                                             break;
                                         }
                                     }
@@ -1020,36 +1020,36 @@ namespace dummyReader
                                                 continue;
                                             }
 
-                                            int[] cardsToCards = new int[5]; //default to zero
-                                            bool cardForCard = false;
+                                            int[] cardIndexes = new int[5]; //default to zero
+                                            bool outOfRange = false;
                                             for (int ii = 0; ii < 5; ii++)
                                             {
 
                                                 // A token that fails to parse stays 0 and becomes -1
                                                 // after the decrement. That marks the hand as out of
                                                 // range, and no story is written.
-                                                int.TryParse(cards[ii], out cardsToCards[ii]);
+                                                int.TryParse(cards[ii], out cardIndexes[ii]);
 
-                                                cardsToCards[ii]--;//we want 0-51
+                                                cardIndexes[ii]--;//we want 0-51
 
-                                                 if (cardsToCards[ii] < 0 || cardsToCards[ii] >= 52)
+                                                 if (cardIndexes[ii] < 0 || cardIndexes[ii] >= 52)
                                                 {
-                                                    cardForCard = true;
+                                                    outOfRange = true;
                                                 }
                                             }
 
-                                            if (cardForCard == true)
+                                            if (outOfRange == true)
                                             {
                                                 break;
                                             }
 
                                             {
                                                 Result r = new Result();
-                                                r.result = string.Format("{0} {1} {2} {3} {4}", m_pokerCardsMap[cardsToCards[0]],
-                                                    m_pokerCardsMap[cardsToCards[1]],
-                                                    m_pokerCardsMap[cardsToCards[2]],
-                                                    m_pokerCardsMap[cardsToCards[3]],
-                                                    m_pokerCardsMap[cardsToCards[4]]);
+                                                r.result = string.Format("{0} {1} {2} {3} {4}", m_pokerCardsMap[cardIndexes[0]],
+                                                    m_pokerCardsMap[cardIndexes[1]],
+                                                    m_pokerCardsMap[cardIndexes[2]],
+                                                    m_pokerCardsMap[cardIndexes[3]],
+                                                    m_pokerCardsMap[cardIndexes[4]]);
                                                 r.description = _description;
                                                 results.Add(r);
                                             }
@@ -1065,15 +1065,15 @@ namespace dummyReader
                                                 // joined by "  -  " and the last follows after one
                                                 // space, so "03 14 22 37 45 07" gives "03  -  14  -
                                                 // 22  -  37  -  45 07".
-                                                var astrologyLotto = record.Element("Resultats").Element("Resultat").FirstNode.ToString().Trim().Split(' ');
-                                                if (astrologyLotto.Length != 6)
+                                                var numbers = record.Element("Resultats").Element("Resultat").FirstNode.ToString().Trim().Split(' ');
+                                                if (numbers.Length != 6)
                                                 {
                                                     continue;
                                                 }
 
                                                 Result r = new Result();
-                                                r.result = string.Format("{0}  -  {1}  -  {2}  -  {3}  -  {4} {5}", astrologyLotto[0], astrologyLotto[1], astrologyLotto[2], astrologyLotto[3],
-                                                    astrologyLotto[4], astrologyLotto[5]);
+                                                r.result = string.Format("{0}  -  {1}  -  {2}  -  {3}  -  {4} {5}", numbers[0], numbers[1], numbers[2], numbers[3],
+                                                    numbers[4], numbers[5]);
                                                 r.description = _description;
                                                 results.Add(r);
 
@@ -1088,19 +1088,19 @@ namespace dummyReader
                                             if (m_months.Count != 12 || m_zodiac.Count != 12) continue;
 
                                             {
-                                                var equivalent = record.Element("Resultats").Element("Resultat").FirstNode.ToString().Trim().Split(' ');
+                                                var tokens = record.Element("Resultats").Element("Resultat").FirstNode.ToString().Trim().Split(' ');
                                             
 
-                                                if (equivalent.Length != 4) continue; 
+                                                if (tokens.Length != 4) continue; 
 
                                                 int imonth = -1; int izodiac = -1;
-                                                if (!int.TryParse(equivalent[1], out imonth) || !int.TryParse(equivalent[3], out izodiac) || imonth < 1 || imonth > 12 || izodiac < 1 || izodiac > 12) continue;
+                                                if (!int.TryParse(tokens[1], out imonth) || !int.TryParse(tokens[3], out izodiac) || imonth < 1 || imonth > 12 || izodiac < 1 || izodiac > 12) continue;
 
                                                 {
                                                     Result r = new Result();
                                                     // The argument order is {0}, {1}, {3}, {2} on
                                                     // purpose: token 2 comes before the zodiac name.
-                                                    r.result = string.Format("{0}  -  {1}  -  {3}  -  {2}", equivalent[0], m_months[imonth - 1], m_zodiac[izodiac - 1], equivalent[2]);
+                                                    r.result = string.Format("{0}  -  {1}  -  {3}  -  {2}", tokens[0], m_months[imonth - 1], m_zodiac[izodiac - 1], tokens[2]);
                                                     r.description = _description;
 
                                                     results.Add(r);
@@ -1164,10 +1164,10 @@ namespace dummyReader
 
                                         int storyID = (int)m_dbCommand.LastInsertedId;
 
-                                        if (indicator != 0)
+                                        if (mediaID != 0)
                                         {
                                             m_dbCommand.Parameters.Clear();
-                                            m_dbCommand.CommandText = string.Format("INSERT INTO story_media (storyID, mediaID) VALUES ({0}, {1})", storyID, indicator);
+                                            m_dbCommand.CommandText = string.Format("INSERT INTO story_media (storyID, mediaID) VALUES ({0}, {1})", storyID, mediaID);
                                             m_dbCommand.ExecuteNonQuery();
                                         }
 
@@ -1722,10 +1722,10 @@ namespace dummyReader
 
             // Only the server and the database name come from the Flow URL. The user id and
             // password keep their current values.
-            var pp = new FlowConnect(Globals.flowURL);
-            if (pp != null)
+            var flow = new FlowConnect(Globals.flowURL);
+            if (flow != null)
             {
-                var attribs = pp.GetPreferences();
+                var attribs = flow.GetPreferences();
                 var mysqlIP = attribs.GetValue("DBLocation");
                 var dbName = attribs.GetValue("DBName");
 
