@@ -1038,7 +1038,7 @@ namespace dummyReader
                                                 }
                                             }
 
-                                            if (outOfRange == true)
+                                            if (outOfRange)
                                             {
                                                 break;
                                             }
@@ -1707,7 +1707,7 @@ namespace dummyReader
 
             // Both the countdown timer and Read Now follow the database flag and the enabled flag.
             // While a read runs they stay off; its completed handler starts them again.
-            timerDatafeed.Enabled = buttonReadNow.Enabled = m_dbOK && Globals.enabled && !bgWorkerDatafeed.IsBusy; ;
+            timerDatafeed.Enabled = buttonReadNow.Enabled = m_dbOK && Globals.enabled && !bgWorkerDatafeed.IsBusy;
         }
 
         private void buttonURL_Click(object sender, EventArgs e)
